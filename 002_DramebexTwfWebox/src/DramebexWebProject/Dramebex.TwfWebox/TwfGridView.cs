@@ -128,7 +128,6 @@ namespace Dramebex.TwfWebox
                                 if (iator != null)
                                 {
                                     int count = 0;
-                                    iator.Reset();
                                     while (iator.MoveNext()) count++;
                                     _RecordCount = count;
                                 }
@@ -234,7 +233,6 @@ namespace Dramebex.TwfWebox
                 if (iator != null)
                 {
                     ArrayList aL = new ArrayList(this.PageSize * 2);
-                    iator.Reset();
                     while (iator.MoveNext()) aL.Add(iator.Current);
 
                     // 5.判断指定的记录数是否与实际从数据源复制的记录数一致
@@ -514,8 +512,10 @@ namespace Dramebex.TwfWebox
             if (_AjaxViewState && isVsSupport)
             {
                 // viewstate
-                MethodInfo MfDecompose = this.Page.GetType().GetMethod("DecomposeViewStateIntoChunks", BindingFlags.NonPublic | BindingFlags.Instance);
-                ICollection ichs = MfDecompose.Invoke(this.Page, null) as ICollection;
+                MethodInfo MfDecompose = this.Page.GetType().GetMethod("DecomposeViewStateIntoChunks", BindingFlags.NonPublic | BindingFlags.Instance)
+                    ?? this.Page.GetType().GetMethod("GetSavedViewState", BindingFlags.NonPublic | BindingFlags.Instance); // Mono 的 System.Web
+                object vsChunks = MfDecompose.Invoke(this.Page, null);
+                ICollection ichs = vsChunks as ICollection ?? new object[] { vsChunks };
                 if (ichs != null && ichs.Count > 0)
                 {
                     StringBuilder sb = new StringBuilder(1024);
@@ -837,6 +837,13 @@ namespace Dramebex.TwfWebox
         protected override void Render(HtmlTextWriter writer)
         {
             writer.AddAttribute(HtmlTextWriterAttribute.Id, _CONTAINERID_);
+            if (isCallBack)
+            {
+                // Mono 的 GridView.Render 直接呈现表格,不经过 RenderChildren
+                PrepareControlHierarchy();
+                RenderChildren(writer);
+                return;
+            }
             base.Render(writer);
         }
 

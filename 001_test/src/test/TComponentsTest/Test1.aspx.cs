@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data;
 using Dramebex.TwfWebox;
-using Dramebex.TWFDB;
 using System.Data.Entity;
 
 namespace TComponentsTest

@@ -1,0 +1,7 @@
+namespace TComponentsTest.Account
+{
+    public partial class Login
+    {
+        protected global::System.Web.UI.WebControls.HyperLink RegisterHyperLink;
+    }
+}

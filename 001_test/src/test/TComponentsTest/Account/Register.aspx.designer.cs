@@ -1,0 +1,7 @@
+namespace TComponentsTest.Account
+{
+    public partial class Register
+    {
+        protected global::System.Web.UI.WebControls.CreateUserWizard RegisterUser;
+    }
+}

@@ -1,0 +1,7 @@
+namespace TComponentsTest
+{
+    public partial class WebForm1
+    {
+        protected global::Dramebex.TwfWebox.TwfGridView TwfGridView1;
+    }
+}
