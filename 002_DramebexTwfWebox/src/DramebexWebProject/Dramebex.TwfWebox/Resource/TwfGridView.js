@@ -66,7 +66,7 @@ TwfGridView.prototype = {
 		var html = [];
 		for (var i = 1; i <= this.pageCount; i++) html.push("<option value='" + i + "'>" + i + "</option>");
 		var off = $(txt).offset();
-		drp.html(html.join("")).css({ left: off.left, top: off.top + $(txt).outerHeight() }).show();
+		drp.html(html.join("")).val($(txt).val()).css({ left: off.left, top: off.top + $(txt).outerHeight() }).show();
 	},
 
 	roFocus: function (row) {
