@@ -3,5 +3,6 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build tests/TComponentsTest.Tests.csproj
+dotnet build 002_DramebexTwfWebox/src/DramebexWebProject/DesignerExample/DesignerExample.csproj
 stubs/xsp4/xsp4 --version >/dev/null
 mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/TComponentsTest.Tests.dll

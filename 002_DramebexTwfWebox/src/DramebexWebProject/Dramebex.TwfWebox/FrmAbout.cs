@@ -16,7 +16,7 @@ namespace Dramebex.TwfWebox
 			lblInfo.TextAlign = ContentAlignment.MiddleCenter;
 			lblInfo.Dock = DockStyle.Fill;
 			Button btnOk = new Button();
-			btnOk.Text = "确定";
+			btnOk.Text = "OK";
 			btnOk.DialogResult = DialogResult.OK;
 			btnOk.Dock = DockStyle.Bottom;
 			this.Text = "关于 TwfGridView";
