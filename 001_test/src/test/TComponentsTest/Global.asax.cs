@@ -15,9 +15,11 @@ namespace TComponentsTest
             {
                 conn.ConnectionString = cs.ConnectionString;
                 conn.Open();
-                DbCommand cmd = conn.CreateCommand();
-                cmd.CommandText = File.ReadAllText(Server.MapPath("~/App_Data/Users.sql"));
-                cmd.ExecuteNonQuery();
+                using (DbCommand cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = File.ReadAllText(Server.MapPath("~/App_Data/Users.sql"));
+                    cmd.ExecuteNonQuery();
+                }
             }
         }
     }
