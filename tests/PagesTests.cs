@@ -49,8 +49,9 @@ namespace TComponentsTest.Tests
             Assert.NotEqual("", viewState);
             Assert.NotEqual(Browser.Form(html)["__VIEWSTATE"], viewState);
 
-            // 与 TwfGridView.js 一样写回视图状态和网格状态, 再整页回发
+            // 与 TwfGridView.js 一样写回视图状态、校验值和网格状态, 再整页回发
             html = b.Post("Test.aspx", Browser.Form(html, "__VIEWSTATE", viewState,
+                "__EVENTVALIDATION", parts[3] != "" ? parts[3] : Browser.Form(html)["__EVENTVALIDATION"],
                 "WebUserControl11_TwfGridView1_TWGSTATE_", parts[0].Substring(5) + "~" + parts[1],
                 "WebUserControl11$Button1", "刷新页面"));
             Assert.Contains("<td>Name41</td>", html);

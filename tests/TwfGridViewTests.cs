@@ -94,6 +94,14 @@ namespace TComponentsTest.Tests
             Assert.Equal(25, gv.RecordCount);
             gv.DataSource = Yielded();
             Assert.Equal(7, gv.RecordCount);
+
+            // 只能读一遍的数据读取器: 计数之后仍能绑定出记录
+            gv = new TwfGridView { AutoGenerateColumns = false };
+            gv.Columns.Add(new BoundField { DataField = "Name" });
+            gv.DataSource = table.CreateDataReader();
+            Assert.Equal(42, gv.RecordCount);
+            gv.DataBind();
+            Assert.Equal("n0,n1,n2,n3,n4,n5,n6,n7,n8,n9", FirstCells(gv));
         }
 
         [Fact]

@@ -23,6 +23,7 @@ namespace TComponentsTest
                 int itemCount = setTable.Count();
                 int pagecount = itemCount % TwfGridView1.PageSize == 0 ? itemCount / TwfGridView1.PageSize : itemCount / TwfGridView1.PageSize + 1;
                 if (pageindex > pagecount - 1) pageindex = pagecount - 1;
+                if (pageindex < 0) pageindex = 0;
                 var query = setTable;
                 if (sortexp == "Id")
                 {

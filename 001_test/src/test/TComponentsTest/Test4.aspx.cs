@@ -29,7 +29,8 @@ namespace TComponentsTest
                 int rowCount = table.Count();
                 int pagecount = rowCount % tgV.PageSize == 0 ? rowCount / tgV.PageSize : rowCount / tgV.PageSize + 1;
                 if (pageindex > pagecount - 1) pageindex = pagecount - 1;
-                var query = table.Skip(pageindex * tgV.PageSize).Take(tgV.PageSize);
+                if (pageindex < 0) pageindex = 0;
+                var query = table;
                 if (sortexp == "Id")
                 {
                     if(direct==SortDirection.Descending&&direct.HasValue)
@@ -65,7 +66,7 @@ namespace TComponentsTest
                     else
                         query = query.OrderBy(x => x.Address);
                 }
-                tgV.DataSource = query;
+                tgV.DataSource = query.Skip(pageindex * tgV.PageSize).Take(tgV.PageSize);
                 tgV.DataBind(pageindex, rowCount);
             }
         }

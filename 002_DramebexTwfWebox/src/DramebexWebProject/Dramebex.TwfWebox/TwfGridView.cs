@@ -127,9 +127,11 @@ namespace Dramebex.TwfWebox
                                 IEnumerator iator = ienum.GetEnumerator();
                                 if (iator != null)
                                 {
-                                    int count = 0;
-                                    while (iator.MoveNext()) count++;
-                                    _RecordCount = count;
+                                    // 只能读一遍的数据源(如数据读取器)计数时即被读完,复制下来供绑定
+                                    ArrayList aL = new ArrayList();
+                                    while (iator.MoveNext()) aL.Add(iator.Current);
+                                    _RecordCount = aL.Count;
+                                    value = aL;
                                 }
                             }
                         }
@@ -532,7 +534,7 @@ namespace Dramebex.TwfWebox
                 if (this.Page.EnableEventValidation)
                 {
                     MethodInfo MfGetEvl = this.Page.ClientScript.GetType().GetMethod("GetEventValidationFieldValue", BindingFlags.NonPublic | BindingFlags.Instance);
-                    rEvl = MfGetEvl.Invoke(this.Page.ClientScript, null) as string ?? "";
+                    if (MfGetEvl != null) rEvl = MfGetEvl.Invoke(this.Page.ClientScript, null) as string ?? ""; // Mono 的 System.Web 无此方法,客户端沿用页面原有的校验值
                 }
             }
         }
@@ -657,7 +659,6 @@ namespace Dramebex.TwfWebox
                 isCallBack = !string.IsNullOrEmpty(this.Page.Request[_CALLBACK_]);
                 if (isCallBack) isThisCallBack = this.Page.Request[_CALLBACK_] == this.ClientID;
                 isVsSupport = this.Page.EnableViewState && this.EnableViewState;
-                this.Page.EnableEventValidation = false;
             }
             base.OnInit(e);
         }
