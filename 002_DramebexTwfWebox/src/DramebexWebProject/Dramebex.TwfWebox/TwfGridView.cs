@@ -982,27 +982,11 @@ namespace Dramebex.TwfWebox
         {
             add
             {
-                GridViewSortEventHandler gridViewSortEventHandle = sortingHandler;
-                GridViewSortEventHandler gridViewSortEventHandle1;
-                do
-                {
-                    gridViewSortEventHandle1 = gridViewSortEventHandle;
-                    GridViewSortEventHandler gridViewSortEventHandle2 = (GridViewSortEventHandler)Delegate.Combine(gridViewSortEventHandle1, value);
-                    gridViewSortEventHandle = System.Threading.Interlocked.CompareExchange<GridViewSortEventHandler>(ref sortingHandler, gridViewSortEventHandle2, gridViewSortEventHandle1);
-                }
-                while ((object)gridViewSortEventHandle != (object)gridViewSortEventHandle1);
+                sortingHandler += value;
             }
             remove
             {
-                GridViewSortEventHandler gridViewSortEventHandle = sortingHandler;
-                GridViewSortEventHandler gridViewSortEventHandle1;
-                do
-                {
-                    gridViewSortEventHandle1 = gridViewSortEventHandle;
-                    GridViewSortEventHandler gridViewSortEventHandle2 = (GridViewSortEventHandler)Delegate.Remove(gridViewSortEventHandle1, value);
-                    gridViewSortEventHandle = System.Threading.Interlocked.CompareExchange<GridViewSortEventHandler>(ref sortingHandler, gridViewSortEventHandle2, gridViewSortEventHandle1);
-                }
-                while ((object)gridViewSortEventHandle != (object)gridViewSortEventHandle1);
+                sortingHandler -= value;
             }
         }
 
@@ -1011,27 +995,11 @@ namespace Dramebex.TwfWebox
         {
             add
             {
-                GridViewPageEventHandler gridViewPageEventHandle = pageIndexChangingHandler;
-                GridViewPageEventHandler gridViewPageEventHandle1;
-                do
-                {
-                    gridViewPageEventHandle1 = gridViewPageEventHandle;
-                    GridViewPageEventHandler gridViewPageEventHandle2 = (GridViewPageEventHandler)Delegate.Combine(gridViewPageEventHandle1, value);
-                    gridViewPageEventHandle = System.Threading.Interlocked.CompareExchange<GridViewPageEventHandler>(ref pageIndexChangingHandler, gridViewPageEventHandle2, gridViewPageEventHandle1);
-                }
-                while ((object)gridViewPageEventHandle != (object)gridViewPageEventHandle1);
+                pageIndexChangingHandler += value;
             }
             remove
             {
-                GridViewPageEventHandler gridViewPageEventHandle = pageIndexChangingHandler;
-                GridViewPageEventHandler gridViewPageEventHandle1;
-                do
-                {
-                    gridViewPageEventHandle1 = gridViewPageEventHandle;
-                    GridViewPageEventHandler gridViewPageEventHandle2 = (GridViewPageEventHandler)Delegate.Remove(gridViewPageEventHandle1, value);
-                    gridViewPageEventHandle = System.Threading.Interlocked.CompareExchange<GridViewPageEventHandler>(ref pageIndexChangingHandler, gridViewPageEventHandle2, gridViewPageEventHandle1);
-                }
-                while ((object)gridViewPageEventHandle != (object)gridViewPageEventHandle1);
+                pageIndexChangingHandler -= value;
             }
         }
 
