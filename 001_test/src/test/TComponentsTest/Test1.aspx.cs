@@ -76,10 +76,10 @@ namespace TComponentsTest
                         Person p = new Person()
                         {
                             Id = i,
-                            Name = "Name" + (i).ToString(),
-                            Age = "Age" + (i).ToString(),
-                            Sex = "Sex" + (i).ToString(),
-                            Address = "Address" + (i).ToString()
+                            Name = "Name" + i.ToString(),
+                            Age = "Age" + i.ToString(),
+                            Sex = "Sex" + i.ToString(),
+                            Address = "Address" + i.ToString()
                         };
 
                         ef.Persons.Add(p);                        

@@ -19,7 +19,7 @@ namespace TComponentsTest
         {
             using (var db = new EFDbContext("Data Source=.;Initial Catalog=dbtest;Integrated Security=true;"))
             {
-                var setTable =  db.Set<Person>().Where(c => c.Id <= 5135).AsQueryable();
+                var setTable =  db.Set<Person>().Where(c => c.Id <= 5135);
                 int itemCount = setTable.Count();
                 int pagecount = itemCount % TwfGridView1.PageSize == 0 ? itemCount / TwfGridView1.PageSize : itemCount / TwfGridView1.PageSize + 1;
                 if (pageindex > pagecount - 1) pageindex = pagecount - 1;
