@@ -16,12 +16,12 @@ namespace TComponentsTest
         {
             if (!IsPostBack)
             {
-                DataPriv(TwfGridView1, 0, null, null);
-                DataPriv(TwfGridView2, 0, null, null);
+                BindGrid(TwfGridView1, 0, null, null);
+                BindGrid(TwfGridView2, 0, null, null);
                 BindGrid3();
             }
         }
-        private void DataPriv(Dramebex.TwfWebox.TwfGridView tgV, int pageindex,string sortexp,SortDirection? direct)
+        private void BindGrid(Dramebex.TwfWebox.TwfGridView tgV, int pageindex,string sortexp,SortDirection? direct)
         {
             using (DataContext dc = new DataContext("Data Source=.;Initial Catalog=dbtest;Integrated Security=true;"))
             {
@@ -97,12 +97,12 @@ namespace TComponentsTest
 
         protected void TwfGridView1_PageSorting(object sender, GridViewPageEventArgs ePage, Dramebex.TwfWebox.EGridViewSortArgs eSort)
         {
-            DataPriv(TwfGridView1, ePage.NewPageIndex, eSort.SortExpression, eSort.SortDirection);
+            BindGrid(TwfGridView1, ePage.NewPageIndex, eSort.SortExpression, eSort.SortDirection);
         }
 
         protected void TwfGridView2_PageSorting(object sender, GridViewPageEventArgs ePage, Dramebex.TwfWebox.EGridViewSortArgs eSort)
         {
-            DataPriv(TwfGridView2, ePage.NewPageIndex, eSort.SortExpression, eSort.SortDirection);
+            BindGrid(TwfGridView2, ePage.NewPageIndex, eSort.SortExpression, eSort.SortDirection);
         }
 
         protected void TwfGridView3_PageSorting(object sender, GridViewPageEventArgs ePage, Dramebex.TwfWebox.EGridViewSortArgs eSort)
