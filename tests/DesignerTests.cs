@@ -3,7 +3,7 @@ using Xunit;
 
 namespace TComponentsTest.Tests
 {
-    // J5: 智能标记 TwfGridDesignerActionList 作用于网格
+    // 智能标记 TwfGridDesignerActionList 作用于网格
     public class DesignerTests
     {
         [Fact]

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace TComponentsTest.Tests
 {
-    // J10, J11: WebForm1 (视图状态关闭) 与 Test.aspx 中的用户控件 (AjaxViewState)
+    // WebForm1 (视图状态关闭) 与 Test.aspx 中的用户控件 (AjaxViewState)
     [Collection("site")]
     public class PagesTests
     {
@@ -60,7 +60,7 @@ namespace TComponentsTest.Tests
         }
     }
 
-    // J12: 注册, 登录, 更改密码 (Mono 的 SqliteMembershipProvider)
+    // 注册, 登录, 更改密码 (Mono 的 SqliteMembershipProvider)
     [Collection("site")]
     public class AccountTests
     {

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace TComponentsTest.Tests
 {
-    // J6, J1, J2, J3: Test1.aspx 的 5000 行 DataTable 网格
+    // Test1.aspx 的 5000 行 DataTable 网格
     [Collection("site")]
     public class Test1PageTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace TComponentsTest.Tests
 {
-    // J4: 数据绑定与分页规则, 直接作用于 TwfGridView
+    // 数据绑定与分页规则, 直接作用于 TwfGridView
     public class TwfGridViewTests
     {
         static List<Person> People(int from, int count)
